@@ -53,13 +53,14 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Runs frames until no scene load, new script, Invoke or tween is pending.</summary>
+        /// <summary>Runs one frame, then more until no scene load, new script, Invoke or tween is pending.</summary>
         public static void RunUntilIdle()
         {
-            while (sceneToLoad != null || invokes.Count > 0 || tweens.Count > 0 || Scripts().Any(s => !s.started))
+            do
             {
                 Frame();
             }
+            while (sceneToLoad != null || invokes.Count > 0 || tweens.Count > 0 || Scripts().Any(s => !s.started));
         }
 
         private static IEnumerable<MonoBehaviour> Scripts()
