@@ -70,6 +70,7 @@ public static class Program
     {
         Dictionary<GameObject, bool> shown = Host.Objects.ToDictionary(o => o, Shown);
         string slots = Slots();
+        string texts = Texts();
         Dictionary<string, object> prefs = PlayerPrefs.Snapshot();
         try
         {
@@ -86,6 +87,10 @@ public static class Program
         {
             Console.WriteLine("  slots: " + Slots());
         }
+        if (Texts() != texts)
+        {
+            Console.WriteLine("  text: " + Texts());
+        }
         Dictionary<string, object> now = PlayerPrefs.Snapshot();
         Print("prefs", now.Where(kv => !Equals(prefs.GetValueOrDefault(kv.Key), kv.Value)).Select(kv => kv.Key + "=" + kv.Value)
             .Concat(prefs.Keys.Except(now.Keys).Select(key => key + " deleted")));
@@ -97,10 +102,17 @@ public static class Program
         return o.activeSelf && (group == null || group.alpha > 0f);
     }
 
+    // The selected item, drawn bright, is marked with a star.
     private static string Slots()
     {
         ItemManager items = (ItemManager)UnityEngine.Object.FindObjectOfType(typeof(ItemManager));
-        return items == null ? "" : string.Join(" | ", items.ItemListButton.Select(b => b.GetComponent<Image>().sprite?.name ?? "-"));
+        return items == null ? "" : string.Join(" | ", items.ItemListButton.Select(b => b.GetComponent<Image>())
+            .Select(image => (image.sprite?.name ?? "-") + (image.sprite != null && image.color.a == 1f ? "*" : "")));
+    }
+
+    private static string Texts()
+    {
+        return string.Join(" | ", Host.Objects.Select(o => o.GetComponent<Text>()?.text).Where(text => !string.IsNullOrEmpty(text)));
     }
 
     private static void Print(string label, IEnumerable<string> names)
