@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public static class GameScene
 {
     /// <summary>One close-up panel and one sprite per item name the scripts give.</summary>
-    public static readonly string[] ItemNames =
+    private static readonly string[] ItemNames =
     {
         "Item_Button_00", "Item_Coin_00", "Item_Cookie_00", "Item_CutMaterial_00", "Item_Cutter_00",
         "Item_DoorLever_00", "Item_ExtraItem_00", "Item_ExtraItem_01", "Item_ExtraItem_02", "Item_ExtraItem_03",

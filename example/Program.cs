@@ -32,7 +32,7 @@ public static class Program
     /// "Class.method", "Class.method argument" (an int where it parses, else a string), or
     /// "Class.field value" for a slider, as a UI button or a dragged slider does.
     /// </summary>
-    public static void Tap(string line)
+    private static void Tap(string line)
     {
         string[] words = line.Split(' ', 2);
         string[] target = words[0].Split('.', 2);

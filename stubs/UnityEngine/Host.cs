@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public static class Host
     {
-        public const float FrameTime = 1f / 24f;
+        private const float FrameTime = 1f / 24f;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
 

@@ -94,11 +94,7 @@ namespace UnityEngine
 
         public RectTransform transform => gameObject.transform;
 
-        public override string name
-        {
-            get => gameObject.name;
-            set => gameObject.name = value;
-        }
+        public override string name => gameObject.name;
 
         public T GetComponent<T>()
         {
