@@ -52,7 +52,7 @@ public static class GameScene
         ["floor06Zoom00"] = 3, ["floor06Zoom01"] = 3, ["floor06Zoom02"] = 2,
     };
 
-    // Shown at the start but faded out, or not active at all.
+    // Not active at the start.
     private static readonly string[] hiddenFields =
     {
         "Movie_Panel", "ItemPanel", "itemBackPanel", "ItemTargetPanel", "TextBox", "MenuCanvas",

@@ -92,14 +92,12 @@ namespace DG.Tweening
         }
 
         /// <summary>Snaps the group's running tweens to their end and runs their callbacks.</summary>
-        public static int DOComplete(this CanvasGroup group)
+        public static void DOComplete(this CanvasGroup group)
         {
-            Tween[] running = Host.tweens.Where(t => ReferenceEquals(t.target, group)).ToArray();
-            foreach (Tween tween in running)
+            foreach (Tween tween in Host.tweens.Where(t => ReferenceEquals(t.target, group)).ToList())
             {
                 tween.Complete();
             }
-            return running.Length;
         }
 
         private static float Lerp(float from, float to, float k)
