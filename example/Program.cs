@@ -71,6 +71,7 @@ public static class Program
         Dictionary<GameObject, bool> shown = Host.Objects.ToDictionary(o => o, Shown);
         string slots = Slots();
         string texts = Texts();
+        Dictionary<GameObject, Sprite> pictures = Host.Objects.ToDictionary(o => o, Picture);
         Dictionary<string, object> prefs = PlayerPrefs.Snapshot();
         try
         {
@@ -91,6 +92,8 @@ public static class Program
         {
             Console.WriteLine("  text: " + Texts());
         }
+        Print("pictures", Host.Objects.Where(o => Picture(o) != pictures.GetValueOrDefault(o) && !o.name.StartsWith("ItemListButton"))
+            .Select(o => o.name + "=" + (Picture(o)?.name ?? "-")));
         Dictionary<string, object> now = PlayerPrefs.Snapshot();
         Print("prefs", now.Where(kv => !Equals(prefs.GetValueOrDefault(kv.Key), kv.Value)).Select(kv => kv.Key + "=" + kv.Value)
             .Concat(prefs.Keys.Except(now.Keys).Select(key => key + " deleted")));
@@ -100,6 +103,11 @@ public static class Program
     {
         CanvasGroup group = o.GetComponent<CanvasGroup>();
         return o.activeSelf && (group == null || group.alpha > 0f);
+    }
+
+    private static Sprite Picture(GameObject o)
+    {
+        return o.GetComponent<Image>()?.sprite;
     }
 
     // The selected item, drawn bright, is marked with a star.
