@@ -36,8 +36,7 @@ public static class Program
     {
         string[] words = line.Split(' ', 2);
         string[] target = words[0].Split('.', 2);
-        Type type = new[] { typeof(GameManager), typeof(AdfurikunUtility) }
-            .Select(t => t.Assembly.GetType(target[0])).FirstOrDefault(t => t != null);
+        Type type = typeof(GameManager).Assembly.GetType(target[0]);
         Component script = type == null || target.Length < 2 ? null : (Component)UnityEngine.Object.FindObjectOfType(type);
         if (script == null)
         {
