@@ -1209,8 +1209,8 @@ public class GameManager : MonoBehaviour {
                 }
                 else
                 {
-                    posY = posY - tarObj.transform.localPosition.y * setH;
-                    posY = posY - tarObj.GetComponent<RectTransform>().sizeDelta.y * setH / 2;
+                    posY = posY - tarObj.transform.localPosition.y * setW;
+                    posY = posY - tarObj.GetComponent<RectTransform>().sizeDelta.y * setW / 2;
                 }
 
 
@@ -1305,8 +1305,8 @@ public class GameManager : MonoBehaviour {
     //ヒント取得時に表示するインタステ
     public void showHintNative()
     {
-        isNowAdfuri3 = true;
         setAdFuriPanel3(panelObj3);
+        isNowAdfuri3 = true;
     }
 
     //Tunr L

@@ -240,6 +240,8 @@ public class JobTests : SceneTest
         Assert.True(GameManager.isNowAdfuri00);
         Assert.False(GameManager.isNowAdfuri3);
         Assert.EndsWith("[ad] custom-size ad 0 shown", Output.Trim());
+        Tap(Game.showHintNative);
+        Assert.EndsWith($"[ad] custom-size ad {GameManager.ad3} shown", Output.Trim());
     }
 
     [Fact]
