@@ -199,11 +199,11 @@ public class SoundManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Call only after PlayFusen, since hoge starts at 0.
+	/// Puts back the effects slider's level, however often PlayFusen ran or the slider moved since.
 	/// </summary>
 	public void backVolume()
 	{
-		audioSource.volume = hoge;
+		audioSource.volume = level;
 	}
 
 	public void PlayPutCrayon()

@@ -108,14 +108,18 @@ public class RuleTests : SceneTest
         SoundManager sound = SoundManager.Instance;
         sound.PlayFusen();
         Assert.Equal(0.2f, sound.audioSource.volume, 5);
-        sound.backVolume();
-        Assert.Equal(0.5f, sound.audioSource.volume);
-        sound.audioSource.volume = 0.2f;
         sound.PlayFusen();
         Assert.Equal(0.1f, sound.audioSource.volume);
         sound.PlayDecisionAudio();
         Assert.Equal(0.1f, sound.audioSource.volume);
         sound.backVolume();
-        Assert.Equal(0.2f, sound.audioSource.volume);
+        Assert.Equal(0.5f, sound.audioSource.volume);
+
+        sound.PlayFusen();
+        sound.slider.value = 0.8f;
+        Host.RunUntilIdle();
+        Assert.Equal(0.8f, sound.audioSource.volume);
+        sound.backVolume();
+        Assert.Equal(0.8f, sound.audioSource.volume);
     }
 }
