@@ -70,7 +70,7 @@ public class SoundManager : MonoBehaviour
 
 	public AudioClip TeaSosogu;
 
-	private float hoge;
+	private float volumeBeforeFusen;
 
 	public static SoundManager Instance
 	{
@@ -182,19 +182,19 @@ public class SoundManager : MonoBehaviour
 
 	/// <summary>
 	/// Plays at 40% of the current volume, but never below 0.1: 0.5 gives 0.2, and 0.2 gives 0.08,
-	/// raised to 0.1. The old level is kept in hoge. The lower volume stays for every later clip
+	/// raised to 0.1. The old level is kept in volumeBeforeFusen. The lower volume stays for every later clip
 	/// until backVolume is called, because Update only reapplies a slider that has moved.
 	/// </summary>
 	public void PlayFusen()
 	{
-		hoge = audioSource.volume;
+		volumeBeforeFusen = audioSource.volume;
 		audioSource.clip = Fusen;
-		float num = audioSource.volume * 0.4f;
-		if (num < 0.1f)
+		float fusenVolume = audioSource.volume * 0.4f;
+		if (fusenVolume < 0.1f)
 		{
-			num = 0.1f;
+			fusenVolume = 0.1f;
 		}
-		audioSource.volume = num;
+		audioSource.volume = fusenVolume;
 		audioSource.Play();
 	}
 
