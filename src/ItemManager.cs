@@ -192,7 +192,7 @@ public class ItemManager : MonoBehaviour
 	{
 		for (int i = 0; i < ItemListButton.Length; i++)
 		{
-			if (!(ItemListButton[i].GetComponent<Image>().sprite == null))
+			if (ItemListButton[i].GetComponent<Image>().sprite != null)
 			{
 				continue;
 			}
@@ -280,7 +280,7 @@ public class ItemManager : MonoBehaviour
 		// caption is set here.
 		for (int i = 0; i < ItemTargetPanel.Length; i++)
 		{
-			if (!(ItemTargetPanel[i].name == targetStr))
+			if (ItemTargetPanel[i].name != targetStr)
 			{
 				continue;
 			}
@@ -603,16 +603,15 @@ public class ItemManager : MonoBehaviour
 	/// </summary>
 	private bool checkArrayNum(int[] checkTarArray, int[] checkAnsArray)
 	{
-		int num = 0;
+		int index = 0;
 		bool result = true;
-		int[] array = checkTarArray;
-		foreach (int num2 in array)
+		foreach (int value in checkTarArray)
 		{
-			if (num2 != checkAnsArray[num])
+			if (value != checkAnsArray[index])
 			{
 				result = false;
 			}
-			num++;
+			index++;
 		}
 		return result;
 	}
