@@ -372,8 +372,6 @@ public class GameManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        string bannerCount = AdfurikunUtility.instance.bannerAd.Length.ToString();
-        
         // Input stays locked until startConf runs 2 seconds later, so the opening fade cannot be
         // tapped through.
         isMove = false;//Zoom動きすぎ防止

@@ -10,8 +10,6 @@ public class AdfurikunUtility : MonoBehaviour
     // Ids last as long as the process, as the SDK's registrations do, in the order GameManager counts.
     private static int nextId;
 
-    public string[] bannerAd = new string[0];
-
     public AdfurikunUtility()
     {
         instance = this;
