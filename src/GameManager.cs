@@ -1371,8 +1371,8 @@ public class GameManager : MonoBehaviour {
 
             // The button grows from 0.16 to 0.18 and then shrinks back in moveAfter, as tap
             // feedback.
-            Vector3 btnRot = new Vector3(0.18f, 0.18f, 0);
-            turnLBtn.GetComponent<RectTransform>().DOScale(btnRot, 0.1f).OnComplete(() =>
+            Vector3 btnScale = new Vector3(0.18f, 0.18f, 0);
+            turnLBtn.GetComponent<RectTransform>().DOScale(btnScale, 0.1f).OnComplete(() =>
             {
                 moveAfter(turnLBtn,nextRoomObj);
             });
@@ -1448,8 +1448,8 @@ public class GameManager : MonoBehaviour {
 
             nextRoomObj.GetComponent<RectTransform>().DOMoveX(0, 0.2f);
 
-            Vector3 btnRot = new Vector3(0.18f, 0.18f, 0);
-            turnRBtn.GetComponent<RectTransform>().DOScale(btnRot, 0.1f).OnComplete(() =>
+            Vector3 btnScale = new Vector3(0.18f, 0.18f, 0);
+            turnRBtn.GetComponent<RectTransform>().DOScale(btnScale, 0.1f).OnComplete(() =>
             {
                 moveAfter(turnRBtn, nextRoomObj);
 
@@ -1462,8 +1462,8 @@ public class GameManager : MonoBehaviour {
     /// </summary>
     private void moveAfter(GameObject tarBtn,GameObject tarRoomObj)
     {
-        Vector3 btnRotEnd = new Vector3(0.16f, 0.16f, 0);
-        tarBtn.GetComponent<RectTransform>().DOScale(btnRotEnd, 0.1f);
+        Vector3 btnScaleEnd = new Vector3(0.16f, 0.16f, 0);
+        tarBtn.GetComponent<RectTransform>().DOScale(btnScaleEnd, 0.1f);
         if (tarRoomObj.name == "Room03")
         {
             if (Application.systemLanguage != SystemLanguage.Japanese) {
@@ -1483,10 +1483,10 @@ public class GameManager : MonoBehaviour {
         if (isMove)
         {
             SoundManager.Instance.PlaymoveAudio();
-            Vector3 btnRot = new Vector3(0.18f, 0.18f, 0);
-            zoomDBtn.GetComponent<RectTransform>().DOScale(btnRot, 0.1f).OnComplete(()=> {
-                Vector3 btnRotEnd = new Vector3(0.16f, 0.16f, 0);
-                zoomDBtn.GetComponent<RectTransform>().DOScale(btnRotEnd, 0.1f);
+            Vector3 btnScale = new Vector3(0.18f, 0.18f, 0);
+            zoomDBtn.GetComponent<RectTransform>().DOScale(btnScale, 0.1f).OnComplete(()=> {
+                Vector3 btnScaleEnd = new Vector3(0.16f, 0.16f, 0);
+                zoomDBtn.GetComponent<RectTransform>().DOScale(btnScaleEnd, 0.1f);
             });
                 
                 
