@@ -326,7 +326,7 @@ public class GameManager : MonoBehaviour {
         UP = 1
 
     }
-    private SoapState nowIce;
+    private SoapState nowSoapState;
 
     /// <summary>
     /// Maps button position to the index of the soap object sitting there. Swaps rewrite it, and
@@ -342,7 +342,7 @@ public class GameManager : MonoBehaviour {
     /// <summary>
     /// 99 marks "nothing lifted". It is reset after every second tap.
     /// </summary>
-    private int selectIceNum = 99;
+    private int selectSoapNum = 99;
     private int beforeBtnNum = 99;
 
 
@@ -3669,22 +3669,22 @@ public class GameManager : MonoBehaviour {
     public void Btn_R00_Soap(int btnNum)
     {
         int soapNum = btnSoapPatarn[btnNum];
-        switch (nowIce)
+        switch (nowSoapState)
         {
             case SoapState.NORMAL:
                 // The lifted soap's original height is kept so it can go back down, or so the
                 // other soap can take that height in a swap.
                 backPos = SoapArray[soapNum].transform.position.y;
                 SoapArray[soapNum].transform.position = new Vector2(SoapArray[soapNum].transform.position.x, upTarPosObj00.transform.position.y);
-                nowIce = SoapState.UP;
-                selectIceNum = soapNum;
+                nowSoapState = SoapState.UP;
+                selectSoapNum = soapNum;
                 beforeBtnNum = btnNum;
                 break;
 
 
             case SoapState.UP:
                 SoundManager.Instance.PlayPutCupAudio();
-                if (soapNum == selectIceNum)
+                if (soapNum == selectSoapNum)
                 {
                     //下がる
                     SoapArray[soapNum].transform.position = new Vector2(SoapArray[soapNum].transform.position.x, backPos);
@@ -3694,16 +3694,16 @@ public class GameManager : MonoBehaviour {
                     //変更
                     float tmpX = SoapArray[soapNum].transform.position.x;
                     float tmpY = SoapArray[soapNum].transform.position.y;
-                    SoapArray[soapNum].transform.position = new Vector2(SoapArray[selectIceNum].transform.position.x, backPos);
-                    SoapArray[selectIceNum].transform.position = new Vector2(tmpX, tmpY);
+                    SoapArray[soapNum].transform.position = new Vector2(SoapArray[selectSoapNum].transform.position.x, backPos);
+                    SoapArray[selectSoapNum].transform.position = new Vector2(tmpX, tmpY);
                     // Keeps the mapping in step with the on-screen positions. The solve check
                     // reads only this array.
-                    btnSoapPatarn[btnNum] = selectIceNum;
+                    btnSoapPatarn[btnNum] = selectSoapNum;
                     btnSoapPatarn[beforeBtnNum] = soapNum;
                 }
                 
-                nowIce = SoapState.NORMAL;
-                selectIceNum = 99;
+                nowSoapState = SoapState.NORMAL;
+                selectSoapNum = 99;
                 beforeBtnNum = 99;
                 if (checkArrayNum(btnSoapPatarn, btnSoapAnsPatarn))
                 {
